@@ -8,7 +8,7 @@ namespace XMLSpredGear.Headers
     /// Workbook window and protection settings. Unlike the ss elements, these are written as child
     /// elements in the excel namespace, not as attributes.
     /// </summary>
-    public class ExcelWorkbook : BaseElement
+    public partial class ExcelWorkbook : BaseElement
     {
         #region Fields
 
@@ -108,7 +108,7 @@ namespace XMLSpredGear.Headers
             }
             if (ProtectWindow != null)
             {
-                dict.Add("ProtectWindow", AddGenericElement("ProtectWindow", ProtectWindow.ToString()));
+                dict.Add("ProtectWindows", AddGenericElement("ProtectWindows", ProtectWindow.ToString()));
             }
             
             return dict;

@@ -7,7 +7,7 @@ namespace XMLSpredGear.Headers
     /// <summary>
     /// Root element. It declares the namespaces and holds the four top-level sections.
     /// </summary>
-    public class Workbook : BaseElement
+    public partial class Workbook : BaseElement
     {
         private DocumentProperties dpDocumentProperties;
         public DocumentProperties DocumentProperties
