@@ -76,7 +76,9 @@ namespace XMLSpredGear.ExcelEngine
             var table = XmlDoc.GetElementsByTagName("Table").OfType<XmlNode>().FirstOrDefault();
             if (table != null)
             {
-                if (jobToProcess.IsHaderJob)
+                // A data job with header text first writes that text as a header job does.
+                bool bdataheader = !jobToProcess.IsHaderJob && !String.IsNullOrEmpty(jobToProcess.HeaderString);
+                if (jobToProcess.IsHaderJob || bdataheader)
                 {
                     Row headerrow = new Row("Row");
                     headerrow.Cell = new Cell("Cell");
@@ -96,7 +98,7 @@ namespace XMLSpredGear.ExcelEngine
                     table.InnerXml = table.InnerXml + headerrow.ToString();
                     maxrowscount++;
                 }
-                else
+                if (!jobToProcess.IsHaderJob)
                 {
                     // The first item fixes the column layout, so an empty DataObject throws here.
                     var objitm = jobToProcess.DataObject.OfType<object>().First();
@@ -108,7 +110,7 @@ namespace XMLSpredGear.ExcelEngine
                         this.DefineColumns(props, this.maxcolumncount);
                     }
                     maxcolumncount = props.Count() > maxcolumncount ? props.Count() : maxcolumncount;
-                    table.InnerXml = table.InnerXml + this.DefineHeaderRow(props, jobToProcess.BeginGroup);
+                    table.InnerXml = table.InnerXml + this.DefineHeaderRow(props, jobToProcess.BeginGroup && !bdataheader);
 
                     XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
 
@@ -120,7 +122,7 @@ namespace XMLSpredGear.ExcelEngine
                         from objdata in jobToProcess.DataObject.OfType<object>()
                         select new XElement(ss + "Row",
                             from objprop in objdata.GetType().GetProperties(System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
-                            select new XElement(ss + "Cell", from objattr in objprop.GetCustomAttributes(typeof(CellTemplateAttribute), false) select new XAttribute(ss + "StyleID", ((CellTemplateAttribute)objattr).CellStyleID),
+                            select new XElement(ss + "Cell", from objattr in objprop.GetCustomAttributes(typeof(CellTemplateAttribute), false) where !String.IsNullOrEmpty(((CellTemplateAttribute)objattr).CellStyleID) select new XAttribute(ss + "StyleID", ((CellTemplateAttribute)objattr).CellStyleID),
                                 new XElement(ss + "Data",
                                     new XAttribute(ss + "Type", objprop.MapPropertyType()),
                                     objprop.GetValue(objdata, null)))));
@@ -137,8 +139,8 @@ namespace XMLSpredGear.ExcelEngine
                                 var cellatr = (CellTemplateAttribute)item.GetCustomAttributes(typeof(CellTemplateAttribute), false).First();
                                 // The totals row uses StyleID, not the CellStyleID used for data
                                 // cells.
-                                var sid = new XAttribute(ss + "StyleID", cellatr.StyleID);
-                                cellxx.Add(sid);
+                                if (!String.IsNullOrEmpty(cellatr.StyleID))
+                                    cellxx.Add(new XAttribute(ss + "StyleID", cellatr.StyleID));
                                 if (cellatr.Formula != FormulaType.NONE)
                                 {
                                     // The range covers exactly this job's rows, so the totals row
@@ -150,6 +152,7 @@ namespace XMLSpredGear.ExcelEngine
                             rowxx.Add(cellxx);
                         }
                         myelement2.Add(rowxx);
+                        maxrowscount++;
                     }
                     
                     TableElementx.Add(myelement2.Elements());
@@ -157,7 +160,6 @@ namespace XMLSpredGear.ExcelEngine
                     var worksheet = this.XmlDoc.GetElementsByTagName("Worksheet").OfType<XmlNode>().FirstOrDefault();
                     // This replaces the whole worksheet content with the updated table.
                     worksheet.InnerXml = TableElementx.ToString(SaveOptions.DisableFormatting);
-                    // The totals row is not counted here.
                     maxrowscount += jobToProcess.DataObject.OfType<object>().Count();
                 }
 

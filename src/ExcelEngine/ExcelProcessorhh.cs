@@ -22,9 +22,6 @@ namespace XMLSpredGear.ExcelEngine
         PropertyInfo[] props;
         ExternalRow[] headers;
         ExternalRow[] footers;
-        /// <summary>
-        /// The footers passed to the longer constructor are stored but never written by Process.
-        /// </summary>
         public ExcelProcessorhh(IList data, Styles styles )
         {
             objdata = data;
@@ -64,6 +61,7 @@ namespace XMLSpredGear.ExcelEngine
             worksheet.InnerXml= DefineTable().InnerXml;
             XmlNode nodeTable = xdoc.GetElementsByTagName("Table").OfType<XmlNode>().FirstOrDefault();
             nodeTable.InnerXml= DefineColumns(xdoc);
+            nodeTable.InnerXml += DefineExternalRows(headers);
             nodeTable.InnerXml += DefineHeaderRow();
             // Every row is added by rewriting the table's whole InnerXml, so each item reparses
             // all rows before it.
@@ -71,6 +69,7 @@ namespace XMLSpredGear.ExcelEngine
             {
                 nodeTable.InnerXml+=DefineRows(objitem);
             }
+            nodeTable.InnerXml += DefineExternalRows(footers);
             xdoc.Save(@"d:\xml\myfile.xml");
         }
 
@@ -78,8 +77,9 @@ namespace XMLSpredGear.ExcelEngine
         {
             Table tbl= new Table("Table");
             tbl.ExpandedColumnCount = GetColumnCount();
-            // One extra row counts the header, so 3 items give an ExpandedRowCount of 4.
-            tbl.ExpandedRowCount = (ulong)objdata.Count + 1;
+            // One extra row counts the header, so 3 items give an ExpandedRowCount of 4; each
+            // document header and footer row counts as well.
+            tbl.ExpandedRowCount = (ulong)objdata.Count + 1 + (ulong)(headers == null ? 0 : headers.Length) + (ulong)(footers == null ? 0 : footers.Length);
             return tbl.GetElement();
         }
         ulong GetColumnCount()
@@ -161,9 +161,9 @@ namespace XMLSpredGear.ExcelEngine
             hrow.Cell = new Cell("Cell");
             foreach (PropertyInfo prop in props)
             {
-                // The property's type name must match a DataType member ignoring case, for example
-                // "String" or "Boolean"; Int32 or Decimal match none and make Enum.Parse throw.
-                Data cdata = new Data("Data",(XMLSpredGear.Core.DataType)Enum.Parse(typeof(XMLSpredGear.Core.DataType),prop.PropertyType.Name,true));
+                // The property's type is mapped to a DataType member name, so Int32 gives Number
+                // and a type with no match gives String.
+                Data cdata = new Data("Data",(XMLSpredGear.Core.DataType)Enum.Parse(typeof(XMLSpredGear.Core.DataType),prop.MapPropertyType(),true));
                 // A null value is written as an empty string rather than skipped, so cells stay
                 // aligned with their columns.
                 cdata.Value = prop.GetValue(objitem, null)!=null? prop.GetValue(objitem, null).ToString():string.Empty;
@@ -180,6 +180,28 @@ namespace XMLSpredGear.ExcelEngine
                 hrow.Cell.Add(cell);
             }
             return hrow.ToString();
+        }
+
+        /// <summary>
+        /// Each document header or footer becomes a row holding one String cell; null gives no
+        /// rows.
+        /// </summary>
+        string DefineExternalRows(ExternalRow[] externalRows)
+        {
+            string strrows = string.Empty;
+            if (externalRows != null)
+            {
+                foreach (ExternalRow extrow in externalRows)
+                {
+                    Row hrow = new Row("Row");
+                    hrow.Cell = new Cell("Cell");
+                    Data cdata = new Data("Data", XMLSpredGear.Core.DataType.String);
+                    cdata.Value = extrow.Text;
+                    hrow.Cell.Add(new Cell("Cell") { StyleID = extrow.StyleID, Data = cdata });
+                    strrows += hrow.ToString();
+                }
+            }
+            return strrows;
         }
     }
 }
