@@ -77,8 +77,8 @@ namespace XMLSpredGear.ExcelEngine
             if (table != null)
             {
                 // A data job with header text first writes that text as a header job does.
-                bool bdataheader = !jobToProcess.IsHaderJob && !String.IsNullOrEmpty(jobToProcess.HeaderString);
-                if (jobToProcess.IsHaderJob || bdataheader)
+                bool bheadertext = !String.IsNullOrEmpty(jobToProcess.HeaderString);
+                if (jobToProcess.IsHaderJob || bheadertext)
                 {
                     Row headerrow = new Row("Row");
                     headerrow.Cell = new Cell("Cell");
@@ -110,7 +110,7 @@ namespace XMLSpredGear.ExcelEngine
                         this.DefineColumns(props, this.maxcolumncount);
                     }
                     maxcolumncount = props.Count() > maxcolumncount ? props.Count() : maxcolumncount;
-                    table.InnerXml = table.InnerXml + this.DefineHeaderRow(props, jobToProcess.BeginGroup && !bdataheader);
+                    table.InnerXml = table.InnerXml + this.DefineHeaderRow(props, jobToProcess.BeginGroup && !bheadertext);
 
                     XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
 
