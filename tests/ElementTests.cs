@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
@@ -76,6 +77,8 @@ namespace XMLSpredGear.Tests
             Assert.False(Parse(cells).Element("Cell").HasAttributes);
             Assert.Equal(new[] { "Height" }, Parse(new Row("Row") { Height = 15 }).Element("Row").Attributes().Where(a => !a.IsNamespaceDeclaration).Select(a => a.Name.LocalName));
             Assert.Null(Parse(new Font()).Element("Font").Attribute(ss + "Size"));
+            Assert.Null(Parse(new Font()).Element("Font").Attribute(ss + "CharSet"));
+            Assert.Null(Parse(new NumberFormat()).Element("NumberFormat").Attribute(ss + "Format"));
             Assert.Equal(new[] { "Pattern" }, Parse(new Interior()).Element("Interior").Attributes().Where(a => !a.IsNamespaceDeclaration).Select(a => a.Name.LocalName));
         }
 
@@ -90,6 +93,25 @@ namespace XMLSpredGear.Tests
             Assert.Equal(new[] { "0" }, Flags(new Comment("Comment", "Ann", false, new Data("Data", DataType.String)), "ShowAlways"));
             Assert.Equal(new[] { "1", "0", "0" }, Flags(new StyleAlignment() { ShrinkToFit = true, VerticalText = false, WrapText = false }, "ShrinkToFit", "VerticalText", "WrapText"));
             Assert.Equal(new[] { "0", "1" }, Flags(new Font() { Bold = false, Italic = true }, "Bold", "Italic"));
+        }
+
+        [Fact]
+        public void FractionsGoOutWithADotWhateverTheCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new[] { "8.5", "9.5" }, Flags(new Table("Table") { DefaultColumnWidth = 8.5, DefaultRowHeight = 9.5 }, "DefaultColumnWidth", "DefaultRowHeight"));
+                Assert.Equal(new[] { "10.5" }, Flags(new Column("Column") { Width = 10.5 }, "Width"));
+                Assert.Equal(new[] { "12.5" }, Flags(new Row("Row") { Height = 12.5 }, "Height"));
+                Assert.Equal(new[] { "11.5" }, Flags(new Font() { Size = 11.5 }, "Size"));
+                Assert.Equal(new[] { "45.5" }, Flags(new StyleAlignment() { Rotate = 45.5 }, "Rotate"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         private static string[] Flags(BaseElement element, params string[] names)

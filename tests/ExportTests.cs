@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -31,9 +32,23 @@ namespace XMLSpredGear.Tests
         public int Count { get; set; }
     }
 
+    public class Mixed
+    {
+        [CellTemplate("Name")]
+        public string Name { get; set; }
+
+        public string Note { get; set; }
+
+        [CellTemplate("Done", Hidden = true)]
+        public bool Done { get; set; }
+
+        [CellTemplate("Due")]
+        public DateTime Due { get; set; }
+    }
+
     /// <summary>
-    /// Process always writes d:\xml\myfile.xml in the working directory, so every test that calls
-    /// it sits in one collection and none runs beside another.
+    /// Process writes d:\xml\myfile.xml in the working directory, so every test that calls
+    /// it sits in one collection and none runs beside another; FileName sends a file elsewhere.
     /// </summary>
     internal static class Output
     {
@@ -44,9 +59,19 @@ namespace XMLSpredGear.Tests
             return Enumerable.Range(1, count).Select(i => new Item() { Name = "n" + i, Count = i * 10, Note = "x" }).ToList();
         }
 
-        internal static XElement Table()
+        internal static XElement Table(string path = @"d:\xml\myfile.xml")
         {
-            return XDocument.Parse(File.ReadAllText(@"d:\xml\myfile.xml")).Descendants(ss + "Table").Single();
+            return XDocument.Parse(File.ReadAllText(path)).Descendants(ss + "Table").Single();
+        }
+
+        internal static List<Mixed> MixedItems()
+        {
+            return new List<Mixed>() { new Mixed() { Name = "a", Note = "x", Done = true, Due = new DateTime(2026, 11, 2) } };
+        }
+
+        internal static string ChosenFile()
+        {
+            return Path.Combine(Directory.CreateTempSubdirectory().FullName, "chosen.xml");
         }
 
         internal static List<XElement> Rows(XElement table)
@@ -88,7 +113,7 @@ namespace XMLSpredGear.Tests
             Assert.Equal("header", Output.Attr(rows[0], "Caption"));
             XElement title = rows[0].Element(Output.ss + "Cell");
             Assert.Equal(new[] { "Report", "title", "2" }, new[] { (string)title, Output.Attr(title, "StyleID"), Output.Attr(title, "MergeAcross") });
-            Assert.Equal(new[] { "Name", "Count" }, Output.Texts(rows[1]));
+            Assert.Equal(new[] { "Name", "Count", null }, Output.Texts(rows[1]));
             Assert.Equal(new[] { "n2", "20", "x" }, Output.Texts(rows[3]));
             XElement[] cells = rows[3].Elements(Output.ss + "Cell").ToArray();
             Assert.Equal(new[] { "String", "Number", "String" }, cells.Select(c => Output.Attr(c.Element(Output.ss + "Data"), "Type")));
@@ -106,7 +131,7 @@ namespace XMLSpredGear.Tests
             List<XElement> rows = Export(new Job(Output.Items(3), null, null, false), new Job(Output.Items(1), null, null, true));
 
             Assert.Equal("8", Output.Attr(rows[5], "Index"));
-            Assert.Equal(new[] { "Name", "Count" }, Output.Texts(rows[5]));
+            Assert.Equal(new[] { "Name", "Count", null }, Output.Texts(rows[5]));
             Assert.Equal("=SUM(R[-1]C:R[-1]C)", Output.Attr(rows[7].Elements(Output.ss + "Cell").ElementAt(1), "Formula"));
         }
 
@@ -119,7 +144,7 @@ namespace XMLSpredGear.Tests
             XElement title = rows[0].Element(Output.ss + "Cell");
             Assert.Equal(new[] { "North", "title", "2" }, new[] { (string)title, Output.Attr(title, "StyleID"), Output.Attr(title, "MergeAcross") });
             Assert.Null(Output.Attr(rows[1], "Index"));
-            Assert.Equal(new[] { "Name", "Count" }, Output.Texts(rows[1]));
+            Assert.Equal(new[] { "Name", "Count", null }, Output.Texts(rows[1]));
         }
 
         [Fact]
@@ -130,6 +155,22 @@ namespace XMLSpredGear.Tests
             Assert.Equal(3, rows.Count);
             Assert.DoesNotContain(rows.Skip(1).SelectMany(r => r.Elements(Output.ss + "Cell")), c => c.Attribute(Output.ss + "StyleID") != null);
             Assert.Equal("=SUM(R[-1]C:R[-1]C)", Output.Attr(rows[2].Elements(Output.ss + "Cell").ElementAt(1), "Formula"));
+        }
+
+        [Fact]
+        public void EmptyListAddsNoRowsAndCaptionsStayOverTheirTypedCells()
+        {
+            ExcelProcessor processor = new ExcelProcessor(new Styles()) { FileName = Output.ChosenFile() };
+            processor.Add(new Job(new List<Item>(), "Empty", "title", false));
+            processor.Add(new Job(Output.MixedItems(), null, null, false));
+            processor.Process();
+            List<XElement> rows = Output.Rows(Output.Table(processor.FileName));
+
+            Assert.Equal(3, rows.Count);
+            Assert.Equal("Empty", Output.Texts(rows[0])[0]);
+            Assert.Equal(new[] { "Name", null, "Done", "Due" }, Output.Texts(rows[1]));
+            Assert.Equal(new[] { "a", "x", "1", "2026-11-02T00:00:00" }, Output.Texts(rows[2]));
+            Assert.Equal(new[] { "String", "String", "Boolean", "DateTime" }, rows[2].Elements(Output.ss + "Cell").Select(c => Output.Attr(c.Element(Output.ss + "Data"), "Type")));
         }
     }
 
@@ -144,9 +185,9 @@ namespace XMLSpredGear.Tests
             List<XElement> rows = Output.Rows(table);
 
             Assert.Equal(new[] { "3", "3" }, new[] { Output.Attr(table, "ExpandedColumnCount"), Output.Attr(table, "ExpandedRowCount") });
-            Assert.Equal(2, table.Elements(Output.ss + "Column").Count());
+            Assert.Equal(3, table.Elements(Output.ss + "Column").Count());
             Assert.Equal(3, rows.Count);
-            Assert.Equal(new[] { "Name", "Count" }, Output.Texts(rows[0]));
+            Assert.Equal(new[] { "Name", "Count", null }, Output.Texts(rows[0]));
             Assert.Equal(new[] { "n1", "10", "x" }, Output.Texts(rows[1]));
             Assert.Equal(new[] { "String", "Number", "String" }, rows[1].Elements(Output.ss + "Cell").Select(c => Output.Attr(c.Element(Output.ss + "Data"), "Type")));
             Assert.Equal("num", Output.Attr(rows[1].Elements(Output.ss + "Cell").ElementAt(1), "StyleID"));
@@ -173,6 +214,20 @@ namespace XMLSpredGear.Tests
             new ExcelProcessorhh(new[] { new { Value = 1.5 } }, new Styles()).Process();
 
             Assert.Equal("String", Output.Attr(Output.Rows(Output.Table())[1].Descendants(Output.ss + "Data").Single(), "Type"));
+        }
+
+        [Fact]
+        public void SettingsCaptionsAndTypedCellsStayInTheirOwnColumns()
+        {
+            ExcelProcessorhh processor = new ExcelProcessorhh(Output.MixedItems(), new Styles()) { FileName = Output.ChosenFile() };
+            processor.Process();
+            XElement table = Output.Table(processor.FileName);
+            List<XElement> rows = Output.Rows(table);
+
+            Assert.Equal(new[] { "0", null, "1", "0" }, table.Elements(Output.ss + "Column").Select(c => Output.Attr(c, "Hidden")));
+            Assert.Equal(new[] { "Name", null, "Done", "Due" }, Output.Texts(rows[0]));
+            Assert.Equal(new[] { "a", "x", "1", "2026-11-02T00:00:00" }, Output.Texts(rows[1]));
+            Assert.Equal(new[] { "String", "String", "Boolean", "DateTime" }, rows[1].Elements(Output.ss + "Cell").Select(c => Output.Attr(c.Element(Output.ss + "Data"), "Type")));
         }
 
         [Fact]

@@ -36,7 +36,7 @@ namespace XMLSpredGear.Core
                 case "DateTime":
                     dataType = DataType.DateTime;
                     break;
-                case "bool":
+                case "Boolean":
                     dataType = DataType.Boolean;
                     break;
                 default:
@@ -48,7 +48,7 @@ namespace XMLSpredGear.Core
         }
 
         /// <summary>
-        /// Every type except DateTime is returned as the raw property value.
+        /// Every type except DateTime and Boolean is returned as the raw property value.
         /// </summary>
         internal static object GetValue(this PropertyInfo propinfo, object objitem)
         {
@@ -68,13 +68,14 @@ namespace XMLSpredGear.Core
                     o = "";
                     if (propinfo.GetValue(objitem, null) != null)
                     {
-                        // The value goes through a string and back using the current culture, and
-                        // is returned as a short date string, so the time of day is dropped.
-                        o = DateTime.Parse(propinfo.GetValue(objitem, null).ToString()).ToShortDateString();
+                        // The value is returned in the sortable form the DateTime cell type reads,
+                        // as in 2026-11-02T00:00:00, whatever the current culture.
+                        o = ((DateTime)propinfo.GetValue(objitem, null)).ToString("s");
                     }
                     break;
-                case "bool":
-                    o = propinfo.GetValue(objitem, null);
+                case "Boolean":
+                    // A flag goes out as 1 or 0, as the Boolean cell type reads it.
+                    o = ((bool?)propinfo.GetValue(objitem, null)).ToByte();
                     break;
                 default:
                     o = propinfo.GetValue(objitem, null);

@@ -29,12 +29,22 @@ namespace XMLSpredGear.ExcelEngine
         /// Running count of rows written, used to place group starts with ss:Index.
         /// </summary>
         private int maxrowscount;
+        private string strfilename = @"d:\xml\myfile.xml";
 
         public ExcelProcessor(Styles styles)
             : base(styles)
         {
             maxcolumncount = 0;
             maxrowscount = 0;
+        }
+
+        /// <summary>
+        /// Where Process saves the document, overwriting any earlier file.
+        /// </summary>
+        public string FileName
+        {
+            get { return strfilename; }
+            set { strfilename = value; }
         }
 
         protected override void CreateProcessingInstructions()
@@ -86,9 +96,9 @@ namespace XMLSpredGear.ExcelEngine
                     if (jobToProcess.BeginGroup)
                     {
                         // A group start skips 2 blank rows. For example, after 4 rows the header
-                        // goes to index 7.
+                        // goes to index 7. The blank rows are counted here, the header row below.
                         headerrow.Index = (uint)this.maxrowscount + 3;
-                        this.maxrowscount += 3;
+                        this.maxrowscount += 2;
                     }
                     Data datatoplace = new Data("Data", DataType.String);
                     datatoplace.Value = jobToProcess.HeaderString;
@@ -98,9 +108,9 @@ namespace XMLSpredGear.ExcelEngine
                     table.InnerXml = table.InnerXml + headerrow.ToString();
                     maxrowscount++;
                 }
-                if (!jobToProcess.IsHaderJob)
+                if (!jobToProcess.IsHaderJob && jobToProcess.DataObject.Count > 0)
                 {
-                    // The first item fixes the column layout, so an empty DataObject throws here.
+                    // The first item fixes the column layout, so an empty DataObject adds no rows.
                     var objitm = jobToProcess.DataObject.OfType<object>().First();
                     var props = objitm.GetType().GetProperties(System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
                     // Only the extra columns beyond those already defined are added, starting at
@@ -125,7 +135,7 @@ namespace XMLSpredGear.ExcelEngine
                             select new XElement(ss + "Cell", from objattr in objprop.GetCustomAttributes(typeof(CellTemplateAttribute), false) where !String.IsNullOrEmpty(((CellTemplateAttribute)objattr).CellStyleID) select new XAttribute(ss + "StyleID", ((CellTemplateAttribute)objattr).CellStyleID),
                                 new XElement(ss + "Data",
                                     new XAttribute(ss + "Type", objprop.MapPropertyType()),
-                                    objprop.GetValue(objdata, null)))));
+                                    XMLSpredGear.Core.Extensions.GetValue(objprop, objdata)))));
 
                     // A totals row is added only when at least one property asks for a formula.
                     if (props.Where(objprop => objprop.GetCustomAttributes(typeof(CellTemplateAttribute), false).Where(objatr => ((CellTemplateAttribute)objatr).Formula != FormulaType.NONE).Count() > 0).Count()>0)
@@ -184,8 +194,7 @@ namespace XMLSpredGear.ExcelEngine
                     xitm.Attributes.Append(attMergeAcross);
                 }
             }
-            // Output always goes to this fixed path, overwriting any earlier file.
-            this.XmlDoc.Save("d:\\xml\\myfile.xml");
+            this.XmlDoc.Save(this.FileName);
         }
 
         private XmlNamespaceManager GetNamespaceManager()
@@ -225,9 +234,9 @@ namespace XMLSpredGear.ExcelEngine
             if (changeIndex)
             {
                 // Same group offset as for header jobs: 2 blank rows, then the row, with its index
-                // 1-based.
+                // 1-based. The blank rows are counted here, the row itself below.
                 row.Index = (uint)this.maxrowscount + 3;
-                this.maxrowscount += 3;
+                this.maxrowscount += 2;
             }
             row.AutoFitHeight = true;
             row.Cell = new Cell("Cell");
@@ -236,8 +245,8 @@ namespace XMLSpredGear.ExcelEngine
                 var itm = props[i];
                 var atrs = itm.GetCustomAttributes(typeof(CellTemplateAttribute), false);
                 var atr = atrs.OfType<CellTemplateAttribute>().FirstOrDefault();
-                // Properties without CellTemplateAttribute get no caption cell, so captions can
-                // shift left relative to the data columns.
+                // Properties without CellTemplateAttribute get an empty caption cell, so each
+                // caption stays over its data column.
                 if (atr != null)
                 {
                     Data datatoplace = new Data("Data", DataType.String);
@@ -247,6 +256,8 @@ namespace XMLSpredGear.ExcelEngine
                     cellplacer.StyleID = atr.StyleID;
                     row.Cell.Add(cellplacer);
                 }
+                else
+                    row.Cell.Add(new Cell("Cell"));
             }
             maxrowscount++;
             return row.ToString();

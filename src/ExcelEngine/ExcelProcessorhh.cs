@@ -22,6 +22,7 @@ namespace XMLSpredGear.ExcelEngine
         PropertyInfo[] props;
         ExternalRow[] headers;
         ExternalRow[] footers;
+        string strfilename = @"d:\xml\myfile.xml";
         public ExcelProcessorhh(IList data, Styles styles )
         {
             objdata = data;
@@ -35,6 +36,15 @@ namespace XMLSpredGear.ExcelEngine
         public ExcelProcessorhh(IList data, Styles styles, ExternalRow[] documentHeaders, ExternalRow[] documentFooters) : this(data, styles, documentHeaders)
         {
             footers = documentFooters;
+        }
+
+        /// <summary>
+        /// Where Process saves the document, overwriting any earlier file.
+        /// </summary>
+        public string FileName
+        {
+            get { return strfilename; }
+            set { strfilename = value; }
         }
 
         /// <summary>
@@ -70,7 +80,7 @@ namespace XMLSpredGear.ExcelEngine
                 nodeTable.InnerXml+=DefineRows(objitem);
             }
             nodeTable.InnerXml += DefineExternalRows(footers);
-            xdoc.Save(@"d:\xml\myfile.xml");
+            xdoc.Save(FileName);
         }
 
         XmlDocument DefineTable()
@@ -101,8 +111,8 @@ namespace XMLSpredGear.ExcelEngine
      
 
         /// <summary>
-        /// Only properties marked with CellTemplateAttribute get a Column entry, so unmarked
-        /// properties add cells without column settings.
+        /// Only properties marked with CellTemplateAttribute get column settings; unmarked
+        /// properties get a bare Column entry, so the settings stay on their own columns.
         /// </summary>
         string DefineColumns(XmlDocument xdoc)
         {
@@ -120,13 +130,15 @@ namespace XMLSpredGear.ExcelEngine
                     column.Span = cellattribute.Span;
                     cols.InnerXml += column.ToString();
                 }               
+                else
+                    cols.InnerXml += new Column("Column").ToString();
             }
             return cols.InnerXml;
         }
 
         /// <summary>
-        /// Captions and header styles come from the attribute; unmarked properties get no header
-        /// cell, so the header can be shorter than the data rows.
+        /// Captions and header styles come from the attribute; unmarked properties get an empty
+        /// header cell, so each caption stays over its data column.
         /// </summary>
         string DefineHeaderRow()
         {
@@ -147,6 +159,8 @@ namespace XMLSpredGear.ExcelEngine
                     cell.StyleID= cellattribute.StyleID;
                     hrow.Cell.Add(cell);                    
                 }
+                else
+                    hrow.Cell.Add(new Cell("Cell"));
             }
             return hrow.ToString();            
         }
@@ -165,8 +179,8 @@ namespace XMLSpredGear.ExcelEngine
                 // and a type with no match gives String.
                 Data cdata = new Data("Data",(XMLSpredGear.Core.DataType)Enum.Parse(typeof(XMLSpredGear.Core.DataType),prop.MapPropertyType(),true));
                 // A null value is written as an empty string rather than skipped, so cells stay
-                // aligned with their columns.
-                cdata.Value = prop.GetValue(objitem, null)!=null? prop.GetValue(objitem, null).ToString():string.Empty;
+                // aligned with their columns; dates and flags take the form their type reads.
+                cdata.Value = prop.GetValue(objitem, null)!=null? Extensions.GetValue(prop, objitem).ToString():string.Empty;
                 Cell cell = new Cell("Cell");
                 cell.Data = cdata;
                 object[] attributes = prop.GetCustomAttributes(typeof(CellTemplateAttribute), false);

@@ -57,8 +57,9 @@ namespace XMLSpredGear.Headers
             if (!String.IsNullOrEmpty(Color)) attributeCollection.Add("Color", Color);
             // LineStyle is written by its enum member name only when it has been set.
             if (this.LineStyle!=null) attributeCollection.Add("LineStyle", Enum.GetName(typeof(LineStyle), this.LineStyle));
-            // Weight follows the current culture, so 0.5 may come out as "0,5".
-            if (Weight!=null) attributeCollection.Add("Weight", Weight.ToString());
+            // Weight takes a dot as decimal separator whatever the current culture, so 0.5 comes
+            // out as "0.5".
+            if (Weight!=null) attributeCollection.Add("Weight", Weight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             return attributeCollection;
         }
         protected internal override IDictionary<String, String> RegisterElements()

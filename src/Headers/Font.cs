@@ -73,9 +73,9 @@ namespace XMLSpredGear.Headers
             dicattrib.Add("Italic", Italic.ToByte().ToString());
             dicattrib.Add("Outline", OutLine.ToByte().ToString());
             dicattrib.Add("Shadow", Shadow.ToByte().ToString());
-            // Size is written only when set; its text follows the current culture, so 10.5 may
-            // come out as "10,5".
-            if (this.Size.HasValue) dicattrib.Add("Size", this.Size.ToString());
+            // Size is written only when set, with a dot as decimal separator whatever the current
+            // culture, so 10.5 comes out as "10.5".
+            if (this.Size.HasValue) dicattrib.Add("Size", this.Size.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             dicattrib.Add("StrikeThrough", StrikeThrough.ToByte().ToString());
             // Underline is always written by its enum member name, for example "None" for the
             // default.
@@ -84,8 +84,8 @@ namespace XMLSpredGear.Headers
             // VerticalAlign and Family are non-nullable enums, so these null checks always pass
             // and both attributes are always written.
             if (this.VerticalAlign != null) dicattrib.Add("VerticalAlign", Enum.GetName(typeof(VerticalAlign), this.VerticalAlign));
-            // CharSet is always written; when it is unset, the null ulong? yields an empty string.
-            dicattrib.Add("CharSet", this.CharSet.ToString());
+            // CharSet is written only when set.
+            if (this.CharSet != null) dicattrib.Add("CharSet", this.CharSet.ToString());
             if (this.Family != null) dicattrib.Add("Family", Enum.GetName(typeof(Family), this.Family));
             return dicattrib;
         }

@@ -11,7 +11,7 @@ namespace XMLSpredGear.Headers
     {
         string m_Format;
         /// <summary>
-        /// Leaves Format null; RegisterAttributes then throws on Format.ToString().
+        /// Leaves Format null, so no Format attribute is written.
         /// </summary>
         public NumberFormat()
             : base("NumberFormat")
@@ -29,8 +29,8 @@ namespace XMLSpredGear.Headers
         protected internal override IDictionary<String, String> RegisterAttributes()
         {
             IDictionary<string, string> attributeCollection = new Dictionary<String, String>();
-            // Format is always written, so an empty string gives an empty attribute.
-            attributeCollection.Add("Format", Format.ToString());
+            // Format is written whenever it is set, so an empty string gives an empty attribute.
+            if (Format != null) attributeCollection.Add("Format", Format);
             return attributeCollection;
         }
         protected internal override IDictionary<String, String> RegisterElements()

@@ -92,11 +92,11 @@ namespace XMLSpredGear.Headers
             // so these checks always pass. If 0 is not a named member, Enum.GetName returns null
             // as the value.
             if (this.AlignmentHorizontal != null) attributeCollection.Add("Horizontal", Enum.GetName(typeof(HorizontalAlignment), this.AlignmentHorizontal));
-            // Indent and Rotate are written only when set; Rotate's text follows the current
-            // culture.
+            // Indent and Rotate are written only when set; Rotate's text takes a dot as decimal
+            // separator, whatever the current culture.
             if (this.Indent != null) attributeCollection.Add("Indent", this.Indent.ToString());
             if (TextReadingOrder != null) attributeCollection.Add("ReadingOrder", Enum.GetName(typeof(ReadingOrder), this.TextReadingOrder));
-            if (Rotate != null) attributeCollection.Add("Rotate", this.Rotate.ToString());
+            if (Rotate != null) attributeCollection.Add("Rotate", this.Rotate.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             // The nullable flags are written as 0 or 1 only when set.
             if (this.ShrinkToFit != null) attributeCollection.Add("ShrinkToFit", ShrinkToFit.ToByte().ToString());
             if (AlignmentVertical != null) attributeCollection.Add("Vertical", Enum.GetName(typeof(VerticalAlignment), this.AlignmentVertical));

@@ -106,7 +106,7 @@ namespace XMLSpredGear.Templates
             if (!String.IsNullOrEmpty(StyleID))
                 dict.Add("StyleID", StyleID);
             if (Width != null)
-                dict.Add("Width", Width.ToString());
+                dict.Add("Width", Width.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             return dict;
         }
 

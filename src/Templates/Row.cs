@@ -106,7 +106,7 @@ namespace XMLSpredGear.Templates
             if (AutoFitHeight != null)
                 dict.Add("AutoFitHeight", AutoFitHeight.ToByte().ToString());
             if (Height != null)
-                dict.Add("Height", Height.ToString());
+                dict.Add("Height", Height.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (Hidden != null)
                 dict.Add("Hidden", Hidden.ToByte().ToString());
             if (Index != null)

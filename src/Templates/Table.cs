@@ -138,9 +138,9 @@ namespace XMLSpredGear.Templates
         {
             IDictionary<String, String> dict = new Dictionary<String, String>();
             if (DefaultColumnWidth != null)
-                dict.Add("DefaultColumnWidth", DefaultColumnWidth.ToString());
+                dict.Add("DefaultColumnWidth", DefaultColumnWidth.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (DefaultRowHeight != null)
-                dict.Add("DefaultRowHeight", DefaultRowHeight.ToString());
+                dict.Add("DefaultRowHeight", DefaultRowHeight.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (ExpandedColumnCount != null)
                 dict.Add("ExpandedColumnCount", ExpandedColumnCount.ToString());
             if (ExpandedRowCount != null)
