@@ -9,22 +9,22 @@ namespace XMLSpredGear.Attributes
     [AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
     public sealed class StyleAttribute : Attribute
     {
-        readonly Styles positionalString;
-        private int j;
+        readonly Styles sStyles;
+        private int namedInt;
         public StyleAttribute(Styles headerstyle)
         {
-            this.positionalString = headerstyle;
+            this.sStyles = headerstyle;
         }
 
         public Styles Styles
         {
-            get { return positionalString; }
+            get { return sStyles; }
         }
 
         public int NamedInt
         {
-            get { return this.j; }
-            set { this.j = value; }
+            get { return this.namedInt; }
+            set { this.namedInt = value; }
         }
     }
 }

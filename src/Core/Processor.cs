@@ -63,8 +63,8 @@ namespace XMLSpredGear.Core
 
         protected virtual void CreateProcessingInstructions()
         {
-            XmlProcessingInstruction xxpi = XmlDoc.CreateProcessingInstruction("xml", "version='1.0'");
-            XmlDoc.AppendChild(xxpi);
+            XmlProcessingInstruction xpi = XmlDoc.CreateProcessingInstruction("xml", "version='1.0'");
+            XmlDoc.AppendChild(xpi);
         }
 
         protected virtual void CreatePageTemplate()

@@ -58,8 +58,7 @@ namespace XMLSpredGear.ExcelEngine
 
         private XmlDocument DefineTable()
         {
-            Table value = new Table("Table");
-            return value.GetElement();
+            return new Table("Table").GetElement();
         }
 
         protected override void CreateHeaderTemplate()
@@ -126,9 +125,9 @@ namespace XMLSpredGear.ExcelEngine
 
                     // The table is copied into LINQ to XML, and the result is written back to the
                     // worksheet further down.
-                    XElement TableElementx = XElement.Parse(table.OuterXml);
+                    XElement tableelement = XElement.Parse(table.OuterXml);
 
-                    XElement myelement2 = new XElement(ss + "Rows",
+                    XElement rows = new XElement(ss + "Rows",
                         from objdata in jobToProcess.DataObject.OfType<object>()
                         select new XElement(ss + "Row",
                             from objprop in objdata.GetType().GetProperties(System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
@@ -140,36 +139,35 @@ namespace XMLSpredGear.ExcelEngine
                     // A totals row is added only when at least one property asks for a formula.
                     if (props.Where(objprop => objprop.GetCustomAttributes(typeof(CellTemplateAttribute), false).Where(objatr => ((CellTemplateAttribute)objatr).Formula != FormulaType.NONE).Count() > 0).Count()>0)
                     {
-                        var rowxx = new XElement(ss + "Row");
+                        var totalsrow = new XElement(ss + "Row");
                         foreach (var item in props)
                         {
-                            var cellxx = new XElement(ss + "Cell");
+                            var totalscell = new XElement(ss + "Cell");
                             if (item.GetCustomAttributes(typeof(CellTemplateAttribute), false).Count() > 0)
                             {
                                 var cellatr = (CellTemplateAttribute)item.GetCustomAttributes(typeof(CellTemplateAttribute), false).First();
                                 // The totals row uses StyleID, not the CellStyleID used for data
                                 // cells.
                                 if (!String.IsNullOrEmpty(cellatr.StyleID))
-                                    cellxx.Add(new XAttribute(ss + "StyleID", cellatr.StyleID));
+                                    totalscell.Add(new XAttribute(ss + "StyleID", cellatr.StyleID));
                                 if (cellatr.Formula != FormulaType.NONE)
                                 {
                                     // The range covers exactly this job's rows, so the totals row
                                     // must come straight after them.
-                                    var fxmla = new XAttribute(ss + "Formula", string.Format(strformula, Enum.GetName(typeof(FormulaType), cellatr.Formula), jobToProcess.DataObject.OfType<object>().Count()));
-                                    cellxx.Add(fxmla);
+                                    totalscell.Add(new XAttribute(ss + "Formula", string.Format(strformula, Enum.GetName(typeof(FormulaType), cellatr.Formula), jobToProcess.DataObject.OfType<object>().Count())));
                                 }
                             }
-                            rowxx.Add(cellxx);
+                            totalsrow.Add(totalscell);
                         }
-                        myelement2.Add(rowxx);
+                        rows.Add(totalsrow);
                         maxrowscount++;
                     }
                     
-                    TableElementx.Add(myelement2.Elements());
+                    tableelement.Add(rows.Elements());
 
                     var worksheet = this.XmlDoc.GetElementsByTagName("Worksheet").OfType<XmlNode>().FirstOrDefault();
                     // This replaces the whole worksheet content with the updated table.
-                    worksheet.InnerXml = TableElementx.ToString(SaveOptions.DisableFormatting);
+                    worksheet.InnerXml = tableelement.ToString(SaveOptions.DisableFormatting);
                     maxrowscount += jobToProcess.DataObject.OfType<object>().Count();
                 }
 
@@ -181,17 +179,17 @@ namespace XMLSpredGear.ExcelEngine
             base.Process();
             // The caption attribute marks header rows, so they can be found after all jobs have
             // run.
-            var lstrows = XmlDoc.SelectNodes("/Workbook/ss:Worksheet/ss:Table/ss:Row[@ss:Caption='header']", this.GetNamespaceManager());
-            foreach (XmlNode node in lstrows)
+            var headerrows = XmlDoc.SelectNodes("/Workbook/ss:Worksheet/ss:Table/ss:Row[@ss:Caption='header']", this.GetNamespaceManager());
+            foreach (XmlNode node in headerrows)
             {
-                var xitm = node.LastChild;
-                if (xitm != null)
+                var headercell = node.LastChild;
+                if (headercell != null)
                 {
                     XmlAttribute attMergeAcross = this.XmlDoc.CreateAttribute("ss", "MergeAcross", "urn:schemas-microsoft-com:office:spreadsheet");
                     // Span is one less than the widest column count. With 4 columns, MergeAcross
                     // is 3. With no data jobs it becomes -1.
                     attMergeAcross.Value = (this.maxcolumncount - 1).ToString();
-                    xitm.Attributes.Append(attMergeAcross);
+                    headercell.Attributes.Append(attMergeAcross);
                 }
             }
             this.XmlDoc.Save(this.FileName);

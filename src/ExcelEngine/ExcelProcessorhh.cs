@@ -103,7 +103,7 @@ namespace XMLSpredGear.ExcelEngine
                 // DeclaredOnly leaves out properties inherited from base classes.
                 props = objitem.GetType().GetProperties(BindingFlags.Instance
                 | BindingFlags.Public | BindingFlags.DeclaredOnly);                
-                return UInt64.Parse(props.Count().ToString());
+                return (ulong)props.Length;
             }
             props = new PropertyInfo[0];
             return 0;
@@ -170,9 +170,9 @@ namespace XMLSpredGear.ExcelEngine
         /// </summary>
         string DefineRows(object objitem)
         {
-            Row hrow = new Row("Row");
-            hrow.AutoFitHeight = true;
-            hrow.Cell = new Cell("Cell");
+            Row row = new Row("Row");
+            row.AutoFitHeight = true;
+            row.Cell = new Cell("Cell");
             foreach (PropertyInfo prop in props)
             {
                 // The property's type is mapped to a DataType member name, so Int32 gives Number
@@ -191,9 +191,9 @@ namespace XMLSpredGear.ExcelEngine
                     // attribute.
                     cell.StyleID = cellattribute.CellStyleID;
                 }
-                hrow.Cell.Add(cell);
+                row.Cell.Add(cell);
             }
-            return hrow.ToString();
+            return row.ToString();
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace XMLSpredGear.Headers
         Position m_position;
         String m_Color;
         LineStyle? m_LineStyle;
-        double? m_Weigh;
+        double? m_Weight;
         /// <summary>
         /// Color, LineStyle and Weight stay null, so only the Position attribute is written.
         /// </summary>
@@ -46,8 +46,8 @@ namespace XMLSpredGear.Headers
         }
         public double? Weight
         {
-            get { return m_Weigh; }
-            set { m_Weigh = value; }
+            get { return m_Weight; }
+            set { m_Weight = value; }
         }
         protected internal override IDictionary<String, String> RegisterAttributes()
         {

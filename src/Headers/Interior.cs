@@ -78,7 +78,7 @@ namespace XMLSpredGear.Headers
                 if (!string.IsNullOrEmpty(Color))
                     retVal.Add("Color", Color);
                 if (PatternColor != null)
-                    retVal.Add("PatternColor", PatternColor.ToString());
+                    retVal.Add("PatternColor", PatternColor);
             return retVal;
         }
 

@@ -70,7 +70,7 @@ namespace XMLSpredGear.Headers
         protected internal override IDictionary<string, string> RegisterAttributes()
         {
             IDictionary<String, String> dict = new Dictionary<String, String>();
-            // GetAttributeNamespace isn't overridden, so these keys are created unprefixed, and
+            // GetAttributeNamespace gives no prefix, so these keys are created unprefixed, and
             // the xmlns names make them namespace declarations, not plain attributes. The default
             // namespace and the ss prefix share one URI.
             dict.Add("xmlns", "urn:schemas-microsoft-com:office:spreadsheet");

@@ -116,7 +116,7 @@ namespace XMLSpredGear.Templates
             // StyleID is checked only for null, unlike Caption, so an empty string still produces
             // ss:StyleID="".
             if (StyleID != null)
-                dict.Add("StyleID", StyleID.ToString());
+                dict.Add("StyleID", StyleID);
             return dict;
         }
 
